@@ -49,8 +49,9 @@ namespace GercekKodluGA
             int i = 0;
             while (i < Indisler.Count)
             {
+                double ilkGen = yeniKromozom[0, Convert.ToInt32(Indisler[i])];
                 yeniKromozom[0, Convert.ToInt32(Indisler[i])] = Beta * yeniKromozom[0, Convert.ToInt32(Indisler[i])] + (1 - Beta) * yeniKromozom[1, Convert.ToInt32(Indisler[i])];
-                yeniKromozom[1, Convert.ToInt32(Indisler[i])] = (1 - Beta) * yeniKromozom[0, Convert.ToInt32(Indisler[i])] + Beta * yeniKromozom[1, Convert.ToInt32(Indisler[i])];
+                yeniKromozom[1, Convert.ToInt32(Indisler[i])] = (1 - Beta) * ilkGen + Beta * yeniKromozom[1, Convert.ToInt32(Indisler[i])];
                 i++;
             }
         }

@@ -61,7 +61,7 @@ namespace GercekKodluGA
                 {
                     if (tekerlek[i] >= kumulatif[j] && tekerlek[i] <= kumulatif[j + 1])
                     {
-                        if (tekerlek[i] - kumulatif[j] >= kumulatif[j + 1] - tekerlek[i])
+                        if (tekerlek[i] > kumulatif[j])
                         {
                             yeniKromozom[0, i] = eskiKromozom[0, j + 1];
                             yeniKromozom[1, i] = eskiKromozom[1, j + 1];

@@ -31,7 +31,7 @@ namespace GercekKodluGA
             }
         }
 
-        public void MutasyonIslemi(int[] pAlt, int populasyonBuyuklugu, double[,] yeniKromozom, double[,] eskiKromozom, double mutasyonOrani)
+        public void MutasyonIslemi(int[] pAlt, int[] pUst, int populasyonBuyuklugu, double[,] yeniKromozom, double[,] eskiKromozom, double mutasyonOrani)
         {
             MutasyonIslemiRandomOlusturma(pAlt, populasyonBuyuklugu);
             for (int i = 0; i< pAlt.Length; i++)
@@ -40,7 +40,7 @@ namespace GercekKodluGA
                 {
                     if (randomKromozom[i,j] <= mutasyonOrani)
                     {
-                        yeniKromozom[i, j] = randomKromozom[i, j];
+                        yeniKromozom[i, j] = (pUst[i] - pAlt[i]) * RandomOlusturma.DoubleDegerOlusturma(0) + pAlt[i];
                     }
                 }
             }

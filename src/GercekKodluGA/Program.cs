@@ -47,7 +47,7 @@ namespace GercekKodluGA
                 dogalSecim.RuletTekerlegi(uygunlukDegeri, seleksiyon, kumulatif, eskiKromozom, yeniKromozom);
                 // Caprazlama'nın Indisler listesi hiç boşaltılmadığı için her jenerasyonda yenisi kullanılır
                 new Caprazlama().CrossingOverIslemi(caprazlamaOrani, populasyonBuyuklugu, yeniKromozom);
-                mutasyon.MutasyonIslemi(pAlt, populasyonBuyuklugu, yeniKromozom, eskiKromozom, mutasyonOrani);
+                mutasyon.MutasyonIslemi(pAlt, pUst, populasyonBuyuklugu, yeniKromozom, eskiKromozom, mutasyonOrani);
             }
 
             Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "En iyi kromozom: x1 = {0}, x2 = {1}", enIyiX1, enIyiX2));

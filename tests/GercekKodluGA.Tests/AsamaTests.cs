@@ -64,15 +64,16 @@ namespace GercekKodluGA
             }
         }
 
-        [Fact]
-        public void RuletTekerlegiBaskinKromozomuSecer()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(5)]
+        public void RuletTekerlegiBaskinKromozomuSecer(int baskinSutun)
         {
-            // İlk sütunda: tekerlek [kumulatif[j], kumulatif[j + 1]] aralığını yakın uca verir, başka sütunda payın yarısı soldakine gider
             double[] uygunlukDegeri = new double[10];
             double[,] eskiKromozom = new double[2, 10];
             for (int j = 0; j < 10; j++)
             {
-                uygunlukDegeri[j] = j == 0 ? -1 : 1e6;
+                uygunlukDegeri[j] = j == baskinSutun ? -1 : 1e6;
                 eskiKromozom[0, j] = j;
                 eskiKromozom[1, j] = -j;
             }
@@ -81,9 +82,9 @@ namespace GercekKodluGA
             int baskin = 0;
             for (int i = 0; i < 10; i++)
             {
-                baskin += yeniKromozom[0, i] == 0 && yeniKromozom[1, i] == 0 ? 1 : 0;
+                baskin += yeniKromozom[0, i] == baskinSutun && yeniKromozom[1, i] == -baskinSutun ? 1 : 0;
             }
-            // Başka bir kromozomun seçilme ihtimali çekiliş başına yaklaşık 1e-5
+            // Başka bir kromozomun seçilme ihtimali çekiliş başına yaklaşık 1e-6
             Assert.True(baskin >= 9, "başat kromozom " + baskin + " kez seçildi");
         }
     }
@@ -116,6 +117,7 @@ namespace GercekKodluGA
                     Assert.InRange(yeni[i, j], Math.Min(eski[0, j], eski[1, j]), Math.Max(eski[0, j], eski[1, j]));
                     degisti |= yeni[i, j] != eski[i, j];
                 }
+                Assert.Equal(eski[0, j] + eski[1, j], yeni[0, j] + yeni[1, j], 1e-9);
             }
             Assert.True(degisti);
         }
@@ -149,7 +151,7 @@ namespace GercekKodluGA
         {
             double[,] eskiKromozom = new double[2, 10];
             double[,] yeniKromozom = Populasyon();
-            new Mutasyon().MutasyonIslemi(new[] { -3, -2 }, 10, yeniKromozom, eskiKromozom, 0);
+            new Mutasyon().MutasyonIslemi(new[] { -3, -2 }, new[] { 3, 2 }, 10, yeniKromozom, eskiKromozom, 0);
 
             // Bir çekilişin tam 0 gelme ihtimali 2^-53: ihmal edilir
             Assert.Equal(Populasyon(), yeniKromozom);
@@ -157,16 +159,21 @@ namespace GercekKodluGA
         }
 
         [Fact]
-        public void TamOranlaHerGenSifirIleBirArasindaYeniDegerAlir()
+        public void TamOranlaHerGenKendiSinirlarindaYeniDegerAlir()
         {
             double[,] eskiKromozom = new double[2, 10];
             double[,] yeniKromozom = Populasyon();
-            new Mutasyon().MutasyonIslemi(new[] { -3, -2 }, 10, yeniKromozom, eskiKromozom, 1);
+            new Mutasyon().MutasyonIslemi(new[] { -3, -2 }, new[] { 3, 2 }, 10, yeniKromozom, eskiKromozom, 1);
 
-            foreach (double gen in yeniKromozom)
+            bool birDisinda = false;
+            for (int j = 0; j < 10; j++)
             {
-                Assert.True(gen >= 0 && gen < 1);
+                Assert.InRange(yeniKromozom[0, j], -3.0, 3.0);
+                Assert.InRange(yeniKromozom[1, j], -2.0, 2.0);
+                birDisinda |= yeniKromozom[0, j] < 0 || yeniKromozom[0, j] >= 1 || yeniKromozom[1, j] < 0 || yeniKromozom[1, j] >= 1;
             }
+            // 20 genin hepsinin [0, 1) içinde kalma ihtimali (1/6)^10 (1/4)^10, yaklaşık 1e-14
+            Assert.True(birDisinda);
             Assert.Equal(yeniKromozom, eskiKromozom);
         }
     }
