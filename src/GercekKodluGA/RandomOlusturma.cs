@@ -30,16 +30,13 @@ namespace GercekKodluGA
 
         public static double DoubleDegerOlusturma(double beta)
         {
-            for (int i = 0; i < 1; i++)
-            {
-                beta = random.NextDouble();
-            }
+            beta = random.NextDouble();
             return beta;
         }
 
         public static int IndisDegeriOlusturma(int populasyon)
         {
-            return (random.Next(0, populasyon));
+            return random.Next(0, populasyon);
         }
     }
 }
